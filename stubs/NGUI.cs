@@ -1,5 +1,4 @@
-// Stand-in for NGUI, which can't be had here: the widgets and tweens that the scripts call, doing
-// their work on the engine stand-in.
+// Stand-in for NGUI: the event listener, sprite and tweens that the scripts call.
 using System;
 using UnityEngine;
 
@@ -45,7 +44,7 @@ public abstract class UITweener : MonoBehaviour
 		playing = true;
 	}
 
-	void Update()
+	protected void Update()
 	{
 		if (!playing)
 			return;

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine, which can't be had here: only what the scripts call, and a frame
-// loop that the start drives (Application.levels, Application.Frame, the Input fields).
+// Stand-in for the Unity engine: what the scripts call, and the frame loop that the start drives.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,18 +64,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
+		// Runs the method, public or not, with the value where it takes one.
 		internal void Call(string method, object value)
 		{
-			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-			for (Type t = GetType(); t != null; t = t.BaseType)
-			{
-				MethodInfo m = t.GetMethod(method, flags);
-				if (m != null)
-				{
-					m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { value }, null);
-					return;
-				}
-			}
+			MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			m?.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
 		}
 	}
 
@@ -223,7 +215,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		// The level builders by level name, filled by the start: the scenes are not in this repository.
+		// The level builders, filled by the start: the scenes are not in this repository.
 		public static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		public static bool hasQuit;
 		static string pending;
@@ -236,8 +228,7 @@ namespace UnityEngine
 			hasQuit = true;
 		}
 
-		// One frame: Start where due, the touch or click that NGUI's camera delivers, Update and
-		// coroutines, then the pending level load.
+		// Start where due, the touch or click from NGUI's camera, Update and coroutines, then a level load.
 		public static void Frame(Action input = null)
 		{
 			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started))
