@@ -44,25 +44,25 @@ public class MainSceneController : MonoBehaviour {
 
 	public void Click1() {
 		Soundmanager.PlayVoice(btn_sound);
-		StartCoroutine(CloseResult_Co());
+		admob.instance.StartCoroutine(CloseResult_Co());
 		Application.LoadLevel("Play_1");
 	}
 
 	public void Click2() {
 		Soundmanager.PlayVoice(btn_sound);
-		StartCoroutine(CloseResult_Co());
+		admob.instance.StartCoroutine(CloseResult_Co());
 		Application.LoadLevel("Play_2");
 	}
 
 	public void Click3() {
 		Soundmanager.PlayVoice(btn_sound);
-		StartCoroutine(CloseResult_Co());
+		admob.instance.StartCoroutine(CloseResult_Co());
 		Application.LoadLevel("EdutainmentDJ_Sea");
 	}
 
 	public void Click4() {
 		Soundmanager.PlayVoice(btn_sound);
-		StartCoroutine(CloseResult_Co());
+		admob.instance.StartCoroutine(CloseResult_Co());
 		Application.LoadLevel("EdutainmentDJ_Halloween");
 	}
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {
-	static T instance;
+	public static T instance;
 
 	protected virtual void Awake()
 	{
