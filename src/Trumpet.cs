@@ -9,7 +9,7 @@ public class Trumpet : MonoBehaviour {
     private bool isFirst=true;
 	// Use this for initialization
 	void Start () {
-        UIEventListener.Get(trumpet.gameObject).onPress = OnPressDrum;
+        UIEventListener.Get(trumpet.gameObject).onPress = OnPressTrumpet;
         audio = trumpet.gameObject.GetComponent<AudioSource>();
 	}
 	
@@ -17,7 +17,7 @@ public class Trumpet : MonoBehaviour {
 	/// Acts on press only; each tap plays one of four steps, each starting where the previous step
 	/// ended.
 	/// </summary>
-	private void OnPressDrum(GameObject go,bool isDown)
+	private void OnPressTrumpet(GameObject go,bool isDown)
     {
         if(isDown)
         {
